@@ -36,14 +36,11 @@ public static class Program
             }
             else if (words.Length == 1 && words[0] == "restart")
             {
-                GameObject button = Object.FindObjectOfType<UiController>().button;
-                if (!button.activeSelf)
+                if (!Restart())
                 {
                     Console.WriteLine("the restart button is hidden");
                     continue;
                 }
-                button.GetComponent<SceneLoader>().LoadGame();
-                Engine.Frame();
             }
             else
             {
@@ -71,6 +68,19 @@ public static class Program
     {
         Input.touches = new[] { new Touch { deltaPosition = new Vector2(dx, dy) } };
         Engine.Frame();
+    }
+
+    // Presses the restart button, and runs a frame, only while the button is shown.
+    public static bool Restart()
+    {
+        GameObject button = Object.FindObjectOfType<UiController>().button;
+        if (!button.activeSelf)
+        {
+            return false;
+        }
+        button.GetComponent<SceneLoader>().LoadGame();
+        Engine.Frame();
+        return true;
     }
 
     public static void Wait(float seconds)

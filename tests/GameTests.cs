@@ -109,9 +109,7 @@ public class GameTests
     public void RestartResetsScoreAndUiAndSpawnsAgain()
     {
         Program.Wait(8);
-        Assert.True(Ui().button.activeSelf);
-        Ui().button.GetComponent<SceneLoader>().LoadGame();
-        Engine.Frame();
+        Assert.True(Program.Restart());
         Assert.Equal("Score :0", Object.FindObjectOfType<Score>().GetComponent<Text>().text);
         Assert.False(Ui().text.enabled);
         Assert.False(Ui().button.activeSelf);
