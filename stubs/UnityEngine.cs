@@ -128,8 +128,9 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Transform parent;
         public Vector3 position => parent == null ? localPosition : parent.position + localPosition;
-        // Nothing is drawn, so which way an object faces is not kept.
-        public void LookAt(Vector3 point) { }
+        // Nothing is drawn; only the way the object faces is kept.
+        public Vector3 forward { get; private set; }
+        public void LookAt(Vector3 point) { forward = (point - position).normalized; }
     }
 
     public class Rigidbody : Component

@@ -76,6 +76,7 @@ public class GameTests
             Engine.Frame();
             float now = (zone - chick.position).magnitude;
             Assert.True(now < distance);
+            Assert.True((chick.forward - (zone - chick.position).normalized).magnitude < 1e-3f);
             distance = now;
         }
     }

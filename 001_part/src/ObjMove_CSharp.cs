@@ -22,6 +22,6 @@ public class ObjMove_CSharp : MonoBehaviour
         Vector3 dir = target.transform.position - transform.position;
         // Normalized, so the push is the same at any distance; speed still builds up over time.
         GetComponent<Rigidbody>().AddForce(dir.normalized * power);
-        transform.LookAt(dir);
+        transform.LookAt(target.transform.position);
 	}
 }

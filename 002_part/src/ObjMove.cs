@@ -19,6 +19,6 @@ public class ObjMove : MonoBehaviour
         // The direction is recomputed every physics step, so chicks keep steering toward the zone.
         Vector3 dir = target.transform.position - transform.position;
         GetComponent<Rigidbody>().AddForce(dir.normalized * power);
-        transform.LookAt(dir);
+        transform.LookAt(target.transform.position);
     }
 }
