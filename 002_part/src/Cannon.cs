@@ -19,7 +19,7 @@ public class Cannon : MonoBehaviour
     }
 
     public GameObject LoadBullet() {
-      GameObject obj = Instantiate(prefab) as GameObject;
+      GameObject obj = Instantiate(prefab);
       // Parenting to the cannon and zeroing the local position spawns each ball at the cannon
       // itself.
       obj.transform.parent = transform;
