@@ -12,12 +12,12 @@ public class TouchSwipe_CSharp : MonoBehaviour
         }
 
         // Only the first finger counts; a 200-pixel drag moves 2 units.
-        Vector2 touchPos = Input.GetTouch(0).deltaPosition / 100;
+        Vector2 diff = Input.GetTouch(0).deltaPosition / 100;
         Vector3 pos = transform.localPosition;
 
         // Subtracted, so the object moves against the drag.
-        pos.x -= touchPos.x;
-        pos.y -= touchPos.y;
+        pos.x -= diff.x;
+        pos.y -= diff.y;
 
         transform.localPosition = pos;
 	}

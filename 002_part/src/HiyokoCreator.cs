@@ -30,8 +30,8 @@ public class HiyokoCreator : MonoBehaviour
                 // Resetting to zero drops any overshoot, so spawns land slightly later than every
                 // interval seconds.
                 time = 0;
-                GameObject _obj = Instantiate(obj);
-                _obj.transform.localPosition = new Vector3(UnityEngine.Random.Range(-3.0f, 3.0f), UnityEngine.Random.Range(1.0f, 5.0f), UnityEngine.Random.Range(17.0f, 20.0f));
+                GameObject hiyoko = Instantiate(obj);
+                hiyoko.transform.localPosition = new Vector3(UnityEngine.Random.Range(-3.0f, 3.0f), UnityEngine.Random.Range(1.0f, 5.0f), UnityEngine.Random.Range(17.0f, 20.0f));
                 // The score counts chicks spawned, not chicks hit.
                 Score.score++;
             }
