@@ -1,4 +1,4 @@
-// The start: plays the engine's part. It builds scene "Main" from 002_part's scripts, as the engine's
+// The start: plays the engine's part. It builds scene "Main" from the plain-named scripts, as the engine's
 // editor would hold it, loads it, and runs frames as the player types.
 using System;
 using System.Globalization;
